@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Score screen listing the own team. Unlike the batting sheet, it does not load GameWorld.
+/// </summary>
+public class FinalTeamSheet : MonoBehaviour {
+	public UILabel playerNames;
+	public UILabel status;
+	public UILabel runs;
+	public UILabel FinalScore;
+
+
+	public void showTeamSheet()
+	{
+		// Uses the same own-team list as the batting sheet.
+		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].hoosterPlayers;
+		
+		string pname = string.Empty ;
+		runs.text = string.Empty ;
+		FinalScore.text = string.Empty;
+		for(int i = 0 ; i < players.Length ; i++)
+		{
+			pname = pname + players[i].name + " \n";
+			status.text = players[i].battingStatus + "\n";
+			int runsInt =  players[i].runsScored  ;
+			int ballsInt = players[i].runsScored  ;
+			// Zero or negative runs give an empty row, so the lines stay aligned with the names.
+			string runsString = runsInt > 0 ? ballsInt > 0 ? runsInt + "." +ballsInt : runsInt.ToString() : string.Empty;
+			runs.text+= runsString+"\n";
+			FinalScore.text = "Total : 50/6\t\t\t\tOvers : 5\t\t\t\tExtras : 5";
+		}
+		
+		playerNames.text = pname;
+		playerNames.UpdateNGUIText();
+		status.UpdateNGUIText();
+
+
+		}
+
+	public void showBattingTeamSheet()
+	{}
+	public void showBowlingTeamSheet()
+	{}
+}

@@ -1,0 +1,76 @@
+using UnityEngine;
+
+/// <summary>
+/// Right arrow on the stadium picker; it steps StadiumSL.i, the index the left arrow also uses.
+/// </summary>
+public class StadiumSR : MonoBehaviour {
+	
+	public GameObject stadium1;
+	public GameObject stadium2;
+	public GameObject stadium4;
+	public GameObject stadium3;
+	
+	GameObject stadiumimage;
+	Texture2D stadiumonscreen;
+	
+	// Use this for initialization
+	void Start () {
+		// Matches StadiumSL.Start so both arrows show stadium 1 initially.
+		stadium1.SetActive (true);
+		stadium2.SetActive (false);
+		stadium3.SetActive (false);
+		stadium4.SetActive (false);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnClick()
+	{
+		{	
+		// Stops at 4: pressing right on the last stadium keeps it there.
+		if (StadiumSL.i < 4)
+		{
+			StadiumSL.i++;
+		}
+		
+		// Only one of these blocks runs for i in 1 to 4, activating just that stadium.
+		if (StadiumSL.i == 1)
+		{
+			Debug.Log("left stadium1");
+			stadium1.SetActive (true);
+			stadium2.SetActive (false);
+			stadium3.SetActive (false);
+			stadium4.SetActive (false);
+		}
+		if (StadiumSL.i == 2)
+		{
+			Debug.Log("left stadium2");
+			stadium1.SetActive (false);
+			stadium2.SetActive (true);
+			stadium3.SetActive (false);
+			stadium4.SetActive (false);
+			
+		}
+		if (StadiumSL.i == 3)
+		{
+			Debug.Log("left stadium3");
+			stadium1.SetActive (false);
+			stadium2.SetActive (false);
+			stadium3.SetActive (true);
+			stadium4.SetActive (false);
+			
+		}
+		if (StadiumSL.i == 4)
+		{
+			Debug.Log("left stadium4");
+			stadium1.SetActive (false);
+			stadium2.SetActive (false);
+			stadium3.SetActive (false);
+			stadium4.SetActive (true);
+			
+		}
+	}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// GooglePlay is 0, so it is the default value.
+/// </summary>
+public enum UniRateMarketType
+{
+	GooglePlay,
+	AmazonAppstore
+}
