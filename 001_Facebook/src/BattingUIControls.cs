@@ -26,8 +26,8 @@ public class BattingUIControls : MonoBehaviour {
 	public float batsmanIdealZposition;
 	
 	
-	public GUItexture leftBtnInset;
-	public GUItexture rghtBtnInset;
+	public GUITexture leftBtnInset;
+	public GUITexture rghtBtnInset;
 	
 	public GUITexture rightPosition;
 	public GUITexture leftPosition;

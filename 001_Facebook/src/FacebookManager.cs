@@ -376,7 +376,7 @@ using System.Linq;
             }
             else
             {
-                Dictionary<string, object> data = MiniJSON.Json.Deserialize(result.RawResult) as Dictionary<string, object>;
+                Dictionary<string, object> data = Json.Deserialize(result.RawResult) as Dictionary<string, object>;
   
                     // A missing or unparsable result, or one without "posted", ends here with no
                     // reward.

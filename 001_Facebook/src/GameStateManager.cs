@@ -255,8 +255,8 @@ public class GameStateManager : MonoBehaviour
         Prefences.p.setPowerHit(PlayerPrefs.GetInt("PowerShot"));
         ScorePanel.sp.powerHits.text = string.Empty + PlayerPrefs.GetInt("PowerShot");
         ScorePanel.sp.powerHits.UpdateNGUIText();
-        Prefences.p.setUpperCut(PlayerPrefs.GetInt("UpperShot"));
-        ScorePanel.sp.upperCuts.text = string.Empty + PlayerPrefs.GetInt("UpperShot");
+        Prefences.p.setUpperCut(PlayerPrefs.GetInt("UppercutShot"));
+        ScorePanel.sp.upperCuts.text = string.Empty + PlayerPrefs.GetInt("UppercutShot");
         ScorePanel.sp.upperCuts.UpdateNGUIText();
         Prefences.p.setHelicopterShot(PlayerPrefs.GetInt("HelicopterShot"));
         ScorePanel.sp.helicopterShots.text = string.Empty + PlayerPrefs.GetInt("HelicopterShot");
