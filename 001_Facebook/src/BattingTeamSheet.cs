@@ -17,12 +17,13 @@ public class BattingTeamSheet : MonoBehaviour {
 		
 		string pname = string.Empty ;
 		runs.text = string.Empty ;
+		status.text = string.Empty ;
 		for(int i = 0 ; i < players.Length ; i++)
 		{
 			pname = pname + players[i].name + " \n";
-			status.text = players[i].battingStatus + "\n";
+			status.text += players[i].battingStatus + "\n";
 			int runsInt =  players[i].runsScored  ;
-			int ballsInt = players[i].runsScored  ;
+			int ballsInt = players[i].ballsFaced  ;
 			// Zero or negative runs give an empty row, so the lines still match the names.
 			string runsString = runsInt > 0 ? ballsInt > 0 ? runsInt + "." +ballsInt : runsInt.ToString() : string.Empty;
 			runs.text+= runsString+"\n";

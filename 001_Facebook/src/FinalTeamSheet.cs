@@ -17,17 +17,19 @@ public class FinalTeamSheet : MonoBehaviour {
 		
 		string pname = string.Empty ;
 		runs.text = string.Empty ;
+		status.text = string.Empty ;
 		FinalScore.text = string.Empty;
+		Innings innings = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].battingInnings;
 		for(int i = 0 ; i < players.Length ; i++)
 		{
 			pname = pname + players[i].name + " \n";
-			status.text = players[i].battingStatus + "\n";
+			status.text += players[i].battingStatus + "\n";
 			int runsInt =  players[i].runsScored  ;
-			int ballsInt = players[i].runsScored  ;
+			int ballsInt = players[i].ballsFaced  ;
 			// Zero or negative runs give an empty row, so the lines stay aligned with the names.
 			string runsString = runsInt > 0 ? ballsInt > 0 ? runsInt + "." +ballsInt : runsInt.ToString() : string.Empty;
 			runs.text+= runsString+"\n";
-			FinalScore.text = "Total : 50/6\t\t\t\tOvers : 5\t\t\t\tExtras : 5";
+			FinalScore.text = "Total : " + innings.runsScored + "/" + innings.wicketsFallen + "\t\t\t\tOvers : " + innings.oversPlayed + "." + innings.ballno + "\t\t\t\tExtras : " + innings.evaluateExtras();
 		}
 		
 		playerNames.text = pname;

@@ -7,6 +7,14 @@ public class OnClickNoAds : MonoBehaviour {
 		string publicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		Prime31.GoogleIAB.init(publicKey);
 		Debug.Log ("IAP INIT");
+		Prime31.GoogleIABManager.purchaseSucceededEvent += purchaseSucceeded;
+	}
+	void OnDestroy(){
+		Prime31.GoogleIABManager.purchaseSucceededEvent -= purchaseSucceeded;
+	}
+	void purchaseSucceeded(Prime31.GooglePurchase purchase){
+		if (purchase.productId == "com.nordaro.cricketplay.removead")
+			PlayerPrefs.SetString("removeads", "true");
 	}
 	void Start(){
 		string[] skus = { "com.nordaro.cricketplay.removead" };

@@ -25,6 +25,7 @@ public class jsonCalls : MonoBehaviour
 	{
 		instance = this;
 		StartCoroutine (getPlayerData ());
+		StartCoroutine (getTeamData ());
 	}
 	
 	

@@ -1,0 +1,7 @@
+public class FBFullScreen
+{
+	public static void ShowAd(AudienceNetwork.InterstitialAd interstitialAd)
+	{
+		interstitialAd.Show();
+	}
+}
