@@ -131,10 +131,11 @@ public class WicketKeeperTrigger : MonoBehaviour
 			{
                 Debug.Log("WicketKeeperTrigger_ ball travelling back");
                 // If the batsmen are still running when the return reaches the keeper, it is a
-                // wicket.
+                // run out.
                 if (Running.r.isRunning)
                 {
                     ballInfo.ballchar.isWicket = true;
+                    ballInfo.ballchar.outType = OUT_TYPE.RUNOUT;
                 }
                 keeperAnimation.Play(keeperCatchAnim);
                 BallInformationHolder.ballInfo.resetRigidBall();
