@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game as the example does, on fresh PlayerPrefs, and plays typed commands, keeping what the game printed.
+public sealed class Play : IDisposable
+{
+	static readonly TextWriter console = Console.Out;
+	readonly StringWriter output = new StringWriter();
+	readonly string prefs = Path.GetTempFileName();
+
+	public Play()
+	{
+		File.Delete(prefs);
+		PlayerPrefs.path = prefs;
+		EngineHost.Reset();
+		Console.SetOut(output);
+		ExampleGame.Start();
+	}
+
+	public string Log { get { return output.ToString(); } }
+
+	// Runs the commands and returns what the game printed while they ran.
+	public string Run(params string[] commands)
+	{
+		int from = output.GetStringBuilder().Length;
+		foreach (string c in commands) ExampleGame.Run(c);
+		return output.ToString().Substring(from);
+	}
+
+	public static GameObject Active(string name) { return EngineHost.FindActive(name); }
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		EngineHost.Reset();
+		File.Delete(prefs);
+	}
+}
