@@ -137,6 +137,7 @@ public class Store : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("InGameCoins") >= 50) 
 		{
 			notificationPanel.SetActive (true);
+			NotificationText.text = "SHOTS SUCCESSFULLY ADDED";
 			PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") - 50);
 			PlayerPrefs.SetInt("HelicopterShot", PlayerPrefs.GetInt("HelicopterShot") + 5);
 			
@@ -157,6 +158,7 @@ public class Store : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("InGameCoins") >= 25)
 		{
 			notificationPanel.SetActive (true);
+			NotificationText.text = "SHOTS SUCCESSFULLY ADDED";
 			PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") - 25);
 			PlayerPrefs.SetInt("ScoopShot", PlayerPrefs.GetInt("ScoopShot") + 5);
 			
