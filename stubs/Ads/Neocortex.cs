@@ -8,7 +8,7 @@ namespace NeocortexData
 {
 	public class Neocortex
 	{
-		public enum AdPlacement { Up, Middle, Banner, HORIZONTAL, MainMenu, Down }
+		public enum AdPlacement { Up, Middle, Banner, HORIZONTAL, MainMenu }
 
 		public static Neocortex mInstance;
 		public static AdPlacement requestedAdPosition = AdPlacement.Up;
@@ -101,6 +101,6 @@ namespace NeocortexData
 	public class NeocortexFallBack
 	{
 		public enum AdChannelEnum { AdChannelFb, AdChannelAdMob, AdChannelAppLovin, AdChannelChartboost, AdChannelAdColony, AdChannelVungle, AdChannelPokkt, AdChannelUnityAds }
-		public enum AdTypeEnum { AdTypeBanner, AdTypeFull, AdTypeVideo, AdTypeRewardedVideo }
+		public enum AdTypeEnum { AdTypeBanner, AdTypeFull }
 	}
 }

@@ -35,10 +35,7 @@ namespace AdColony
 		public bool Expired;
 	}
 
-	public class Zone
-	{
-		public string Identifier;
-	}
+	public class Zone { }
 }
 
 namespace AudienceNetwork
@@ -103,7 +100,7 @@ namespace ChartboostSDK
 		public override string ToString() { return name; }
 	}
 
-	public enum CBImpressionError { Internal, NoAdFound, NetworkFailure }
+	public enum CBImpressionError { }
 
 	public static class Chartboost
 	{

@@ -13,10 +13,8 @@ namespace Prime31
 	public static class GoogleIABManager
 	{
 		public static event Action<GooglePurchase> purchaseSucceededEvent;
-		public static event Action<string, int> purchaseFailedEvent;
 
 		internal static void Succeeded(GooglePurchase purchase) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }
-		internal static void Failed(string error, int response) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, response); }
 	}
 
 	public static class GoogleIAB
@@ -36,7 +34,6 @@ namespace Prime31
 				GoogleIABManager.Succeeded(new GooglePurchase { productId = sku });
 			} else {
 				Debug.Log("[GoogleIAB] purchase " + sku + ": unpaid");
-				GoogleIABManager.Failed("Purchase not paid", 1);
 			}
 		}
 	}

@@ -1,6 +1,5 @@
 // Stand-in for the Facebook SDK's example-scene helpers (Facebook.Unity.Example): MenuBase draws a menu
-// through IMGUI and logs results; LogView keeps the log lines; Constants tells the platform.
-using System.Collections.Generic;
+// through IMGUI and logs results; LogView prints the log lines; Constants tells the platform.
 using UnityEngine;
 
 namespace Facebook.Unity.Example
@@ -36,11 +35,8 @@ namespace Facebook.Unity.Example
 
 	public class LogView : MonoBehaviour
 	{
-		public static readonly List<string> Lines = new List<string>();
-
 		public static void AddLog(string log)
 		{
-			Lines.Add(log);
 			Debug.Log("[FB log] " + log);
 		}
 	}

@@ -1,6 +1,5 @@
 // Stand-in for Facebook's MiniJSON (Facebook.MiniJSON): parses into Dictionary<string, object>, List<object>,
 // string, long, double, bool or null, handing on to System.Text.Json; bad JSON gives null.
-using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static IEnumerable<GameObject> Objects { get { return Engine.Live(); } }
 		public static GameObject FindActive(string name) { foreach (var go in Engine.Live()) if (go.name == name && go.activeInHierarchy) return go; return null; }
 		public static void MakePrefab(GameObject go) { Engine.MakePrefab(go); }
-		public static void Pause(bool paused) { Engine.Broadcast("OnApplicationPause", paused); Engine.Broadcast("OnApplicationFocus", !paused); }
 	}
 
 	public class YieldInstruction { }
@@ -26,16 +25,13 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator root;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object wait;
-		internal string method, invoke;
+		internal string method;
 		internal bool done;
 		internal int frame;
 		internal double until;
 	}
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	internal static class Engine
 	{
@@ -45,13 +41,10 @@ namespace UnityEngine
 		internal static List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		static List<Coroutine> routines = new List<Coroutine>();
 		static List<Object> doomed = new List<Object>();
-		static List<KeyValuePair<Object, double>> doomedLater = new List<KeyValuePair<Object, double>>();
 		static List<KeyValuePair<int, bool>> loads = new List<KeyValuePair<int, bool>>();
-		static int counter;
 		internal static bool building, inFrame, quit;
-		internal static double time, levelTime;
-		internal static int frameCount, level;
-		internal static string levelName = "";
+		internal static double time;
+		internal static int frameCount;
 
 		internal static IEnumerable<GameObject> Live() { foreach (var go in objects.ToArray()) if (!go.dead && !go.prefab) yield return go; }
 		internal static void Register(GameObject go) { objects.Add(go); }
@@ -62,7 +55,6 @@ namespace UnityEngine
 			if (t == typeof(Transform) && go.tr != null) return go.tr;
 			var c = (Component)Activator.CreateInstance(t, true);
 			c.go = go;
-			c.order = ++counter;
 			go.comps.Add(c);
 			comps.Add(c);
 			if (!building && !go.prefab && go.tr != null && go.activeInHierarchy) Wake(c);
@@ -83,13 +75,9 @@ namespace UnityEngine
 		{
 			if (building || c.go.prefab) return;
 			if (on) { if (!c.awoken) Wake(c); else if (c is Behaviour b && b.enabled) Call(c, "OnEnable"); }
-			else
-			{
-				if (c.awoken && c is Behaviour b && b.enabled) Call(c, "OnDisable");
-				if (c is MonoBehaviour m) StopCoroutines(m, r => r.invoke == null);
-			}
+			else if (c is MonoBehaviour m) StopCoroutines(m, r => true);
 		}
-		internal static void EnabledChanged(Behaviour b) { if (b.awoken && !b.dead && b.go.activeInHierarchy && !building) Call(b, b.enabled ? "OnEnable" : "OnDisable"); }
+		internal static void EnabledChanged(Behaviour b) { if (b.awoken && !b.dead && b.go.activeInHierarchy && !building && b.enabled) Call(b, "OnEnable"); }
 		internal static void SetActive(GameObject go, bool v) { bool was = go.activeInHierarchy; go.selfActive = v; HierarchyChanged(go, was); }
 		internal static void HierarchyChanged(GameObject go, bool rootWas)
 		{
@@ -151,55 +139,28 @@ namespace UnityEngine
 			if (e == null) return null;
 			if (!owner.go.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!"); return null; }
 			var co = new Coroutine { owner = owner, root = e, method = method };
-			co.stack.Push(e);
 			routines.Add(co);
 			Step(co);
 			return co;
 		}
-		internal static void Invoke(MonoBehaviour owner, string name, float delay, float rate)
-		{
-			var co = new Coroutine { owner = owner, invoke = name };
-			co.root = InvokeRoutine(owner, name, delay, rate);
-			co.stack.Push(co.root);
-			routines.Add(co);
-			Step(co);
-		}
-		static IEnumerator InvokeRoutine(MonoBehaviour b, string name, float delay, float rate)
-		{
-			yield return new WaitForSeconds(delay);
-			while (!b.dead)
-			{
-				Call(b, name);
-				if (rate < 0f) yield break;
-				yield return new WaitForSeconds(rate);
-			}
-		}
 		static void Step(Coroutine co)
 		{
-			while (!co.done)
-			{
-				if (co.owner.dead) { co.done = true; return; }
-				var top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Debug.LogException(e); co.done = true; return; }
-				if (co.done) return;
-				if (!more) { co.stack.Pop(); if (co.stack.Count == 0) co.done = true; continue; }
-				var y = top.Current;
-				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				co.wait = y;
-				co.frame = inFrame ? frameCount : frameCount - 1;
-				if (y is WaitForSeconds w) co.until = time + w.seconds - 1e-6;
-				return;
-			}
+			if (co.owner.dead) { co.done = true; return; }
+			bool more;
+			try { more = co.root.MoveNext(); }
+			catch (Exception e) { Debug.LogException(e); co.done = true; return; }
+			if (co.done) return;
+			if (!more) { co.done = true; return; }
+			var y = co.root.Current;
+			co.wait = y;
+			co.frame = inFrame ? frameCount : frameCount - 1;
+			if (y is WaitForSeconds w) co.until = time + w.seconds - 1e-6;
 		}
 		static bool Ready(Coroutine co)
 		{
 			if (frameCount <= co.frame) return false;
 			if (co.wait is WaitForSeconds) return time >= co.until;
 			if (co.wait is WWW www) { www.Finish(); return true; } // the frame waits for the reply, so a run does not depend on the network's speed
-			if (co.wait is Coroutine c) return c.done;
-			if (co.wait is AsyncOperation a) return a.isDone;
 			return true;
 		}
 		static void AdvanceRoutines()
@@ -211,7 +172,6 @@ namespace UnityEngine
 		{
 			foreach (var co in routines) if (co.owner == (object)owner && which(co)) co.done = true;
 		}
-		internal static bool HasCoroutine(MonoBehaviour owner, Predicate<Coroutine> which) { return routines.Exists(co => !co.done && co.owner == (object)owner && which(co)); }
 
 		// ---- frame ----
 		static bool Runs(Component c) { return c is MonoBehaviour b && !b.dead && b.awoken && b.enabled && !b.go.prefab && b.go.activeInHierarchy; }
@@ -227,10 +187,7 @@ namespace UnityEngine
 			AdvanceRoutines();
 			Flush();
 			foreach (var c in snap) if (!c.dead && c.awoken && !(c is MonoBehaviour) && !c.go.prefab && c.go.activeInHierarchy && (!(c is Behaviour b) || b.enabled)) c.Tick(dt);
-			foreach (var c in snap) if (Runs(c) && ((Behaviour)c).started) Call(c, "FixedUpdate");
 			Physics.Step(dt);
-			Flush();
-			foreach (var c in snap) if (Runs(c) && ((Behaviour)c).started) Call(c, "LateUpdate");
 			Flush();
 			GUI.BeginFrame();
 			foreach (var c in comps.ToArray()) if (Runs(c) && ((Behaviour)c).started) Call(c, "OnGUI");
@@ -257,9 +214,6 @@ namespace UnityEngine
 			if (!additive)
 			{
 				foreach (var go in objects.ToArray()) if (!go.dead && !go.prefab && go.tr.par == null && !go.kept) DestroyNow(go);
-				level = index;
-				levelName = scenes[index].Key;
-				levelTime = time;
 			}
 			building = true;
 			try { scenes[index].Value(); }
@@ -270,11 +224,10 @@ namespace UnityEngine
 		{
 			foreach (var go in objects.ToArray()) if (!go.dead && go.tr.par == null) DestroyNow(go);
 			foreach (var go in prefabs) go.dead = true;
-			objects.Clear(); comps.Clear(); prefabs.Clear(); scenes.Clear(); routines.Clear(); doomed.Clear(); doomedLater.Clear(); loads.Clear();
+			objects.Clear(); comps.Clear(); prefabs.Clear(); scenes.Clear(); routines.Clear(); doomed.Clear(); loads.Clear();
 			building = inFrame = quit = false;
-			time = levelTime = 0; frameCount = 0; level = 0; levelName = "";
+			time = 0; frameCount = 0;
 			Time.timeScale = 1f;
-			AudioListener.volume = 1f; AudioListener.pause = false; GUI.enabled = true;
 			Input.Reset();
 			GUI.EndFrame();
 			Physics.Reset();
@@ -294,17 +247,14 @@ namespace UnityEngine
 		}
 
 		// ---- destroy ----
-		internal static void Destroy(Object obj, float t)
+		internal static void Destroy(Object obj)
 		{
 			if (!obj) return;
-			if (t > 0f) doomedLater.Add(new KeyValuePair<Object, double>(obj, time + t));
-			else if (inFrame) doomed.Add(obj);
+			if (inFrame) doomed.Add(obj);
 			else DestroyNow(obj);
 		}
 		static void Flush()
 		{
-			for (int i = doomedLater.Count - 1; i >= 0; i--)
-				if (time >= doomedLater[i].Value - 1e-6) { doomed.Add(doomedLater[i].Key); doomedLater.RemoveAt(i); }
 			while (doomed.Count > 0) { var o = doomed[0]; doomed.RemoveAt(0); DestroyNow(o); }
 		}
 		internal static void DestroyNow(Object obj)
@@ -313,23 +263,18 @@ namespace UnityEngine
 			if (obj is GameObject go)
 			{
 				foreach (var k in go.tr.kids.ToArray()) DestroyNow(k.go);
-				bool active = go.activeInHierarchy;
-				foreach (var c in go.comps.ToArray()) DestroyComponent(c, active);
+				foreach (var c in go.comps.ToArray()) DestroyComponent(c);
 				go.dead = true;
 				if (go.tr.par != null) go.tr.par.kids.Remove(go.tr);
 			}
 			else if (obj is Transform tr) DestroyNow(tr.go);
-			else if (obj is Component c) { DestroyComponent(c, c.go.activeInHierarchy); c.go.comps.Remove(c); }
+			else if (obj is Component c) { DestroyComponent(c); c.go.comps.Remove(c); }
 			else obj.dead = true;
 		}
-		static void DestroyComponent(Component c, bool active)
+		static void DestroyComponent(Component c)
 		{
 			if (c.dead) return;
-			if (c.awoken && c is Behaviour b)
-			{
-				if (active && b.enabled) Call(c, "OnDisable");
-				if (c is MonoBehaviour) Call(c, "OnDestroy");
-			}
+			if (c.awoken && c is MonoBehaviour) Call(c, "OnDestroy");
 			if (c is MonoBehaviour m) StopCoroutines(m, r => true);
 			c.dead = true;
 		}
@@ -340,33 +285,30 @@ namespace UnityEngine
 		}
 
 		// ---- instantiate ----
-		internal static Object Instantiate(Object original, Vector3? pos, Quaternion? rot, Transform parent, bool worldStays = false)
+		internal static Object Instantiate(Object original)
 		{
 			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			var src = original as GameObject ?? (original as Component)?.go;
-			if (src == null) { var o = original.RawCopy(); o.name = original.name + "(Clone)"; return o; }
 			var map = new Dictionary<Object, Object>();
 			var root = CloneTree(src, map);
 			root.name = src.name + "(Clone)";
 			root.tr.localPosition = src.tr.position;
 			root.tr.localRotation = src.tr.rotation;
 			foreach (var kv in map) if (kv.Value is Component cc && !(cc is Transform)) Remap(cc, map);
-			if (parent != null) root.tr.SetParent(parent, worldStays);
-			if (pos.HasValue) { root.tr.position = pos.Value; root.tr.rotation = rot.Value; }
 			if (!building) foreach (var t in root.tr.SelfAndBelow()) if (t.go.activeInHierarchy) foreach (var c in t.go.comps.ToArray()) Wake(c);
 			return map[original];
 		}
 		static GameObject CloneTree(GameObject g, Dictionary<Object, Object> map)
 		{
 			var n = new GameObject(g.name);
-			n.tag = g.tag; n.layer = g.layer; n.selfActive = g.selfActive;
+			n.tag = g.tag; n.selfActive = g.selfActive;
 			n.tr.localPosition = g.tr.localPosition; n.tr.localRotation = g.tr.localRotation; n.tr.localScale = g.tr.localScale;
 			map[g] = n; map[g.tr] = n.tr;
 			foreach (var c in g.comps)
 			{
 				if (c is Transform || c.dead) continue;
 				var cc = (Component)c.RawCopy();
-				cc.go = n; cc.order = ++counter; cc.awoken = false;
+				cc.go = n; cc.awoken = false;
 				if (cc is Behaviour b) b.started = false;
 				cc.AfterClone();
 				n.comps.Add(cc); comps.Add(cc);

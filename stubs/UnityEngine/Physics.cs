@@ -4,114 +4,50 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
-
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity, centerOfMass;
-		public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f, sleepThreshold = 0.005f;
-		public bool isKinematic, useGravity = true, detectCollisions = true, freezeRotation;
-		public RigidbodyConstraints constraints;
-		public RigidbodyInterpolation interpolation;
-		public CollisionDetectionMode collisionDetectionMode;
+		public Vector3 velocity, angularVelocity;
+		public bool isKinematic, useGravity = true;
 		internal Vector3? lastPos;
 		internal bool grounded;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion q) { transform.rotation = q; }
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
-		public void AddForce(Vector3 f, ForceMode mode) { if (!isKinematic) velocity += Change(f, mode); }
-		public void AddRelativeForce(Vector3 f, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(f), mode); }
-		public void AddTorque(Vector3 t, ForceMode mode = ForceMode.Force) { if (!isKinematic) angularVelocity += Change(t, mode); }
-		public void AddExplosionForce(float force, Vector3 at, float radius) { var d = position - at; if (d.magnitude <= radius) AddForce(d.normalized * force, ForceMode.Impulse); }
-		Vector3 Change(Vector3 f, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Force: return f * (Time.deltaTime / mass);
-				case ForceMode.Acceleration: return f * Time.deltaTime;
-				case ForceMode.Impulse: return f / mass;
-				default: return f;
-			}
-		}
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
-		public bool IsSleeping() { return !isKinematic && velocity.sqrMagnitude < 1e-6f && grounded; }
 	}
-
-	public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
-		public PhysicMaterial material, sharedMaterial;
+		public bool isTrigger;
 		public Rigidbody attachedRigidbody { get { for (var t = transform; t != null; t = t.parent) { var r = t.gameObject.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
-		public Bounds bounds { get { Vector3 e; var c = Shape(out e); return new Bounds(c, e * 2f); } }
 		internal virtual Vector3 Shape(out Vector3 half) { half = Vector3.zero; return transform.position; }
 		internal virtual float Radius { get { return -1f; } }
-		public Vector3 ClosestPointOnBounds(Vector3 p) { var b = bounds; return Vector3.Max(b.min, Vector3.Min(b.max, p)); }
-		public Vector3 ClosestPoint(Vector3 p) { return ClosestPointOnBounds(p); }
 	}
 	public class BoxCollider : Collider
 	{
-		public Vector3 center, size = Vector3.one;
+		public Vector3 size = Vector3.one;
 		internal override Vector3 Shape(out Vector3 half)
 		{
 			var s = Vector3.Scale(size, transform.lossyScale) * 0.5f;
 			var q = transform.rotation;
 			Vector3 ax = q * new Vector3(s.x, 0, 0), ay = q * new Vector3(0, s.y, 0), az = q * new Vector3(0, 0, s.z);
 			half = new Vector3(Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x), Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y), Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
-			return transform.TransformPoint(center);
+			return transform.position;
 		}
 	}
 	public class SphereCollider : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f;
 		internal override float Radius { get { var s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
-		internal override Vector3 Shape(out Vector3 half) { float r = Radius; half = new Vector3(r, r, r); return transform.TransformPoint(center); }
-	}
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f, height = 2f;
-		public int direction = 1;
-		internal override Vector3 Shape(out Vector3 half)
-		{
-			var s = transform.lossyScale;
-			half = new Vector3(radius * s.x, radius * s.y, radius * s.z);
-			half[direction] = Math.Max(radius, height / 2f) * Math.Abs(s[direction]);
-			return transform.TransformPoint(center);
-		}
+		internal override Vector3 Shape(out Vector3 half) { float r = Radius; half = new Vector3(r, r, r); return transform.position; }
 	}
 
-	public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
-	public class Collision
-	{
-		public Collider collider;
-		public Rigidbody rigidbody;
-		internal GameObject other;
-		public Vector3 relativeVelocity;
-		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : other; } }
-		public Transform transform { get { return gameObject != null ? gameObject.transform : null; } }
-	}
+	public class Collision { }
 
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		public const float Restitution = 0.5f, BounceFriction = 0.8f, RollFriction = 1f;
 		static HashSet<long> touching = new HashSet<long>();
-		static GameObject ground;
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
 
-		internal static void Reset() { touching.Clear(); ground = null; }
+		internal static void Reset() { touching.Clear(); }
 
 		struct Body { public Collider c; public Vector3 from, to, half; public float r; public bool rb; }
 
@@ -135,7 +71,7 @@ namespace UnityEngine
 			foreach (var comp in Engine.comps.ToArray())
 			{
 				var c = comp as Collider;
-				if (c == null || !c.enabled || !Live(c)) continue;
+				if (c == null || !Live(c)) continue;
 				var b = new Body { c = c, r = c.Radius };
 				b.to = c.Shape(out b.half);
 				var rb = c.attachedRigidbody;
@@ -174,18 +110,16 @@ namespace UnityEngine
 		static void Integrate(Rigidbody rb, Transform tr, float dt)
 		{
 			if (rb.useGravity) rb.velocity += gravity * dt;
-			if (rb.drag > 0f) rb.velocity *= Math.Max(0f, 1f - rb.drag * dt);
 			var p = tr.position;
 			float r = 0f;
 			var sc = rb.GetComponent<Collider>();
 			if (sc != null && !sc.isTrigger) { Vector3 h; var c = sc.Shape(out h); r = h.y - (c.y - p.y); }
 			float before = p.y - r;
 			p += rb.velocity * dt;
-			if (rb.angularVelocity.sqrMagnitude > 0f && !rb.freezeRotation)
+			if (rb.angularVelocity.sqrMagnitude > 0f)
 				tr.rotation = Quaternion.AngleAxis(rb.angularVelocity.magnitude * dt * Mathf.Rad2Deg, rb.angularVelocity) * tr.rotation;
 			if (before >= -0.01f && p.y - r < 0f && rb.velocity.y <= 0f)
 			{
-				var impact = rb.velocity;
 				var v = rb.velocity;
 				bool first = !rb.grounded;
 				p.y = r;
@@ -196,22 +130,11 @@ namespace UnityEngine
 				rb.velocity = v;
 				rb.grounded = true;
 				tr.position = p;
-				if (first) Collide(rb, sc, impact);
+				if (first) Engine.Send(rb.gameObject, "OnCollisionEnter", new Collision());
 				return;
 			}
 			if (p.y - r > 0.001f) rb.grounded = false;
 			tr.position = p;
-		}
-
-		static void Collide(Rigidbody rb, Collider own, Vector3 impact)
-		{
-			var g = GameObject.Find("Ground");
-			if (g == null) { if (!ground) { ground = new GameObject("Ground") { tag = "Ground" }; ground.AddComponent<BoxCollider>(); Engine.MakePrefab(ground); } g = ground; }
-			var gc = g.GetComponent<Collider>();
-			var p = rb.transform.position;
-			var col = new Collision { collider = gc, other = g, relativeVelocity = -impact, contacts = new[] { new ContactPoint { point = new Vector3(p.x, 0f, p.z), normal = Vector3.up, thisCollider = own, otherCollider = gc } } };
-			Engine.Send(rb.gameObject, "OnCollisionEnter", col);
-			if (g != ground) Engine.Send(g, "OnCollisionEnter", new Collision { collider = own, other = rb.gameObject, rigidbody = rb, relativeVelocity = impact, contacts = col.contacts });
 		}
 
 		static void Tell(Collider a, Collider b, string msg)
