@@ -17,14 +17,10 @@ public class TossScene : MonoBehaviour
 		ts = this;
 	}
 
-	void OnEnable()
-	{
-		// The menu sets selectedOvers to the first allowed value as the screen opens.
-		activeIndex = 0;
-	}
-
 	void Update()
 	{
+		// The menu sets selectedOvers as the screen opens (and again on Toss); the steps start from it.
+		activeIndex = System.Array.IndexOf(allowedOvers, selectedOvers);
 		if (OversLeft.overL)
 		{
 			OversLeft.overL = false;
