@@ -16,8 +16,16 @@ public sealed class Play : IDisposable
 	{
 		File.Delete(prefs);
 		PlayerPrefs.path = prefs;
+		Facebook.Unity.FB.LogOut();
 		EngineHost.Reset();
 		Console.SetOut(output);
+		ExampleGame.Start();
+	}
+
+	// A second run of the game on the same PlayerPrefs.
+	public void Restart()
+	{
+		EngineHost.Reset();
 		ExampleGame.Start();
 	}
 

@@ -7,11 +7,15 @@ public class StartTests
 	{
 		using (Play play = new Play())
 		{
+			Assert.Equal(176, jsonCalls.instance.pObj.results.Count);
+			Assert.Equal(16, jsonCalls.instance.tObj.results.Count);
+			Assert.False(jsonCalls.instance.wwwerror);
+			Assert.NotNull(Play.Active("MainMenu"));
+			Assert.Null(Play.Active("SettingsScreen"));
+			Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
 			Assert.Contains("MusicPlayer playing MenuBg", play.Log);
 			Assert.Contains("[Neocortex] onMainMenu placement Up", play.Log);
 			Assert.Contains("[appICE] event OnMainMenu", play.Log);
-			Assert.NotNull(Play.Active("QuickMatch"));
-			Assert.Equal(16, AllTeamData.atd.allTeams.Length);
 		}
 	}
 }
