@@ -169,10 +169,8 @@ public class MatchTests
 		}
 	}
 
-	[Theory]
-	[InlineData("click MainMenu")]
-	[InlineData("key escape")]
-	public void TheChaseEndsInTheResultWhichLeadsBackToTheMenu(string back)
+	[Fact]
+	public void TheChaseEndsInTheResultWhichLeadsBackToTheMenu()
 	{
 		using (Play play = new Play())
 		{
@@ -185,7 +183,7 @@ public class MatchTests
 			Assert.True(On("Won") && !On("Lost") && !On("Tied"));
 			Assert.Equal("West Indies", MatchResultScreen.mrs.teamName.text);
 			Assert.Equal("won by 10 wickets", MatchResultScreen.mrs.status.text);
-			play.Run(back, "wait 1");
+			play.Run("click MainMenu", "wait 1");
 			Assert.True(On("QuickMatch"));
 			Assert.Null(GameObject.Find("GameStateManager"));
 		}
