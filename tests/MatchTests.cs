@@ -93,6 +93,23 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void WithSwipeOnASwipesDirectionPicksTheShot()
+	{
+		using (Play play = new Play())
+		{
+			play.Run("click Settings", "click Swipe", "click BackSetting");
+			Start(play, 1, false);
+			Bat(play, 4.7f, "swipe 180");
+			Bat(play, 4.7f, "swipe 90");
+			Bat(play, 4.7f, "swipe 45");
+			Until(play, () => OverManager.ovm.currentInnings.ballno == 3 || State == STATES.MATCH_OVER);
+			Assert.Contains("Shot: STRAIGHT timed", play.Log);
+			Assert.Contains("Shot: PULL timed", play.Log);
+			Assert.Contains("Shot: HOOK timed", play.Log);
+		}
+	}
+
+	[Fact]
 	public void PowerUpsUseTheStockAndSayWhenNoneIsLeft()
 	{
 		using (Play play = new Play())
