@@ -25,7 +25,7 @@ public class DifficultySelection : MonoBehaviour {
 		MatchMakingData.mmd.difficultyMode = selectedDifficulty;
 		difficultyName.text = selectedDifficulty.modeName;
 	}
-	private void OnEnabled () {
+	private void OnEnable () {
 		Debug.Log("Difficulty Selection Enabled");
 		activeIndex = AllDifficultyMode.defaultDifficultyIndex ;
 		selectedDifficulty = AllDifficultyMode.allDifficultyModes[activeIndex];

@@ -21,7 +21,7 @@ public class GameModeSelection : MonoBehaviour {
 		modeName.SetDirty();
 	}
 
-	void OnEnabled () {
+	void OnEnable () {
 		Debug.Log("GameMode Selection Enabled");
 		activeIndex = 0;
 		MatchMakingData.mmd.mode.isBattingOnly = activeIndex == 0;

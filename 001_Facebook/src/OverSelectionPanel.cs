@@ -33,7 +33,7 @@ public class OverSelectionPanel : MonoBehaviour
 		overNos.text = selectedOvers.ToString();
 	}
 
-	void OnEnabled()
+	void OnEnable()
 	{
 		Debug.Log("Over Selection Enabled");
 		activeIndex = MatchMakingData.mmd.mode.defaultOverIndex;
