@@ -3,15 +3,6 @@ using Xunit;
 
 public class BallCharTests
 {
-	static BallChar Ball(int runs, bool noBall = false, bool wide = false)
-	{
-		BallChar bc = BallChar.createNewBall(Vector3.zero, Vector3.zero, BallType.SWING, 0, 30, false);
-		bc.runScore = runs;
-		bc.isNoBall = noBall;
-		bc.isWideBall = wide;
-		return bc;
-	}
-
 	[Theory]
 	[InlineData(3, false, false, false, false, 3, 3)]
 	[InlineData(0, true, true, false, false, 4, 4)]
@@ -21,7 +12,7 @@ public class BallCharTests
 	[InlineData(0, false, false, false, true, 1, 0)]
 	public void ABallScoresItsRunsBoundaryAndOneExtraForAWideOrNoBall(int runs, bool boundary, bool bounced, bool noBall, bool wide, int score, int batsman)
 	{
-		BallChar bc = Ball(runs, noBall, wide);
+		BallChar bc = Play.Ball(runs, noBall, wide);
 		bc.reachedBoundary = boundary;
 		bc.hasBounced = bounced;
 		Assert.Equal(score, bc.getScore());
@@ -37,7 +28,7 @@ public class BallCharTests
 	[InlineData(OUT_TYPE.RUNOUT, true, 3, 2)]
 	public void OnlyARunOutKeepsTheRunsOfTheBall(OUT_TYPE how, bool noBall, int score, int batsman)
 	{
-		BallChar bc = Ball(2, noBall);
+		BallChar bc = Play.Ball(2, noBall);
 		bc.isWicket = true;
 		bc.outType = how;
 		Assert.Equal(score, bc.getScore());

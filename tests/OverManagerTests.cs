@@ -24,10 +24,7 @@ public class OverManagerTests
 	{
 		for (int i = 0; i < count; i++)
 		{
-			BallChar bc = BallChar.createNewBall(Vector3.zero, Vector3.zero, BallType.SWING, 0, 30, false);
-			bc.runScore = runs;
-			bc.isNoBall = noBall;
-			bc.isWideBall = wide;
+			BallChar bc = Play.Ball(runs, noBall, wide);
 			bc.isWicket = wicket;
 			bc.outType = OUT_TYPE.BOLD;
 			OverManager.ovm.ballDecided(bc);

@@ -41,6 +41,16 @@ public sealed class Play : IDisposable
 
 	public static GameObject Active(string name) { return EngineHost.FindActive(name); }
 
+	// A delivery with its completed runs and extras, as the rule tests score it.
+	public static BallChar Ball(int runs, bool noBall = false, bool wide = false)
+	{
+		BallChar bc = BallChar.createNewBall(Vector3.zero, Vector3.zero, BallType.SWING, 0, 30, false);
+		bc.runScore = runs;
+		bc.isNoBall = noBall;
+		bc.isWideBall = wide;
+		return bc;
+	}
+
 	public void Dispose()
 	{
 		Console.SetOut(console);

@@ -21,19 +21,9 @@ public class TeamTests
 		return new Team(n, n, ps, null, null, null, null, null);
 	}
 
-	static BallChar Ball(int runs, bool noBall = false, bool wide = false, bool boundary = false)
-	{
-		BallChar bc = BallChar.createNewBall(Vector3.zero, Vector3.zero, BallType.SWING, 0, 30, false);
-		bc.runScore = runs;
-		bc.isNoBall = noBall;
-		bc.isWideBall = wide;
-		bc.reachedBoundary = bc.hasBounced = boundary;
-		return bc;
-	}
-
 	static BallChar Out(int runs, OUT_TYPE how)
 	{
-		BallChar bc = Ball(runs);
+		BallChar bc = Play.Ball(runs);
 		bc.isWicket = true;
 		bc.outType = how;
 		return bc;
@@ -44,28 +34,30 @@ public class TeamTests
 	[Fact]
 	public void OddRunsAndTheOverChangeStrikeAndAWideIsNoBallFaced()
 	{
-		bat.updateBatsman(Ball(1));
+		bat.updateBatsman(Play.Ball(1));
 		Assert.Same(P(1), bat.currentBatsman);
 		Assert.Same(P(0), bat.currentRunner);
-		bat.updateBatsman(Ball(2));
-		bat.updateBatsman(Ball(0, boundary: true));
-		bat.updateBatsman(Ball(0, wide: true));
-		bat.updateBatsman(Ball(1, noBall: true));
+		bat.updateBatsman(Play.Ball(2));
+		BallChar four = Play.Ball(0);
+		four.reachedBoundary = four.hasBounced = true;
+		bat.updateBatsman(four);
+		bat.updateBatsman(Play.Ball(0, wide: true));
+		bat.updateBatsman(Play.Ball(1, noBall: true));
 		Assert.Same(P(0), bat.currentBatsman);
 		Assert.Equal(new[] { 7, 3 }, new[] { P(1).runsScored, P(1).ballsFaced });
 		Assert.Equal(new[] { 1, 1 }, new[] { P(0).runsScored, P(0).ballsFaced });
-		bat.updateBatsmanByOver(Ball(0));
+		bat.updateBatsmanByOver(Play.Ball(0));
 		Assert.Same(P(1), bat.currentBatsman);
-		bat.updateBatsmanByOver(Ball(1));
+		bat.updateBatsmanByOver(Play.Ball(1));
 		Assert.Same(P(1), bat.currentBatsman);
 	}
 
 	[Fact]
 	public void TheBowlerCountsValidBallsOversRunsAndWicketsButNoRunOuts()
 	{
-		for (int i = 0; i < 5; i++) bowl.updateBowler(Ball(0));
-		bowl.updateBowler(Ball(0, wide: true));
-		bowl.updateBowler(Ball(1, noBall: true));
+		for (int i = 0; i < 5; i++) bowl.updateBowler(Play.Ball(0));
+		bowl.updateBowler(Play.Ball(0, wide: true));
+		bowl.updateBowler(Play.Ball(1, noBall: true));
 		Player b = bowl.currentBowler;
 		Assert.Equal(new[] { 5, 0, 3, 0 }, new[] { b.totalValidBallsBowled, b.oversBowled, b.runsGiven, b.wicketsTaken });
 		bowl.updateBowler(Out(0, OUT_TYPE.BOLD));
