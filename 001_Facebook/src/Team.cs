@@ -30,9 +30,7 @@ public class Team
 		this.scoreFlag = scoreFlag;
 		this.batsman = batsman;
 		this.bowler = bowler;
-		currentBatsman = players[0];
-		currentRunner = players[1];
-		currentBowler = players[10];
+		resetAllData();
 	}
 
 	public void setFirstBatsman()
