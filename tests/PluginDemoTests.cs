@@ -19,7 +19,7 @@ public class PluginDemoTests
 			Assert.Contains("[FB log] Error: Payment not completed", log);
 			Assert.Contains("OpenURL: http://itween.pixelplacement.com", log);
 			Assert.Contains("[AudienceNetwork] interstitial fb-interstitial shown", log);
-			Assert.Contains("[Neocortex] onMainMenu placement MainMenu: fb banner", log);
+			Assert.Contains("[AudienceNetwork] banner fb-banner shown at y 430", log);
 			Assert.Contains("Ad is ready to show", log);
 			Assert.Equal("Auto Cache: DISABLED", Play.Active("AutoCacheStatus").GetComponent<Text>().text);
 			Assert.False(EngineHost.HasQuit);

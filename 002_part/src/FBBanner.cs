@@ -17,7 +17,7 @@ public class FBBanner
 			adview.Show (0);
 		} else if (placementposition == "Bottom") {
 			double yHeight = AudienceNetwork.Utility.AdUtility.convert (UnityEngine.Screen.height);
-			adview.Show (yHeight + 50);
+			adview.Show (yHeight - 50);
 		}
 	}
 
