@@ -83,6 +83,10 @@ namespace NeocortexData
 		public void HandleAdSuccess(NeocortexFallBack.AdChannelEnum channel, NeocortexFallBack.AdTypeEnum type)
 		{
 			Debug.Log("[Neocortex] ad success: " + channel + " " + type);
+			// An AppLovin banner that loads ends the handler's 15-second wait for it.
+			GameObject handler = GameObject.Find("NCAdsEventHandler");
+			if (handler != null && channel == NeocortexFallBack.AdChannelEnum.AdChannelAppLovin && type == NeocortexFallBack.AdTypeEnum.AdTypeBanner)
+				((MonoBehaviour)handler.GetComponent("NCAdsEventHandler")).StopCoroutine("ApplovinTimer");
 		}
 
 		public void HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum channel, NeocortexFallBack.AdTypeEnum type, AdPlacement position)
