@@ -11,7 +11,7 @@ public class BowlingUIControls : MonoBehaviour {
 	public bool isBallAvailable;
 	public GameObject controlsPanel;	// holds the seven buttons
 
-	static readonly float[] lines = { -0.35f, 0f, 0.3f };	// x from the stumps; off side is -x
+	static readonly float[] lines = { -0.1f, 0f, 0.1f };	// x from the stumps: each on its stump; off side is -x
 	static readonly string[] lineNames = { "off stump", "middle stump", "leg stump" };
 	int line = 1;
 	int length = 1;
