@@ -101,6 +101,7 @@ public static class ExampleGame
 				Frames(1);
 				return null;
 			case "look":
+				if (rest.Length > 0) return LookAt(rest);
 				Look();
 				return null;
 			case "quit":
@@ -192,7 +193,7 @@ public static class ExampleGame
 				object[] vals = new object[ps.Length];
 				for (int i = 0; i < ps.Length; i++)
 				{
-					try { vals[i] = Convert.ChangeType(args[i], ps[i].ParameterType, CultureInfo.InvariantCulture); }
+					try { vals[i] = Make(args[i], ps[i].ParameterType); }
 					catch (Exception) { return "cannot make a " + ps[i].ParameterType.Name + " of '" + args[i] + "'"; }
 				}
 				if (ps.Length == 1) go.SendMessage(method, vals[0], SendMessageOptions.DontRequireReceiver);
@@ -202,6 +203,45 @@ public static class ExampleGame
 			return null;
 		}
 		return objectName + " has no method " + method;
+	}
+
+	// A typed word as a value of type t: a name of the enum or of a static member, Name=value pairs for
+	// an object, a count of items for a list, '-' for an empty EventArgs, else a plain conversion.
+	static object Make(string word, Type t)
+	{
+		if (t == typeof(string) || t == typeof(object) || t.IsPrimitive) return Convert.ChangeType(word, t, CultureInfo.InvariantCulture);
+		if (t.IsEnum) return Enum.Parse(t, word, true);
+		if (word == "-" && t == typeof(EventArgs)) return EventArgs.Empty;
+		MemberInfo named = t.GetMember(word, BindingFlags.Public | BindingFlags.Static).FirstOrDefault();
+		if (named is FieldInfo sf && t.IsAssignableFrom(sf.FieldType)) return sf.GetValue(null);
+		if (named is PropertyInfo sp && t.IsAssignableFrom(sp.PropertyType)) return sp.GetValue(null);
+		object o = Activator.CreateInstance(t);
+		if (o is System.Collections.IList list)
+		{
+			for (int n = int.Parse(word, CultureInfo.InvariantCulture); list.Count < n; ) list.Add(Activator.CreateInstance(t.GetGenericArguments()[0]));
+			return o;
+		}
+		foreach (string pair in word.Split(','))
+		{
+			string[] nv = pair.Split(new[] { '=' }, 2);
+			if (nv.Length < 2) throw new FormatException(pair);
+			const BindingFlags member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase;
+			FieldInfo fi = t.GetField(nv[0], member);
+			PropertyInfo pi = t.GetProperty(nv[0], member);
+			if (fi != null) fi.SetValue(o, Make(nv[1], fi.FieldType));
+			else pi.SetValue(o, Make(nv[1], pi.PropertyType));
+		}
+		return o;
+	}
+
+	static string LookAt(string name)
+	{
+		GameObject go = EngineHost.FindActive(name);
+		if (go == null) return "no active object '" + name + "'";
+		foreach (Component c in go.GetComponents(typeof(MonoBehaviour)))
+			foreach (FieldInfo fi in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				Console.WriteLine(c.GetType().Name + "." + fi.Name + " = " + (fi.GetValue(c) ?? "null"));
+		return null;
 	}
 
 	static void Look()
@@ -227,6 +267,7 @@ public static class ExampleGame
 			if (tex != null) line += " texture:" + (tex.name.Length > 0 ? tex.name : tex.width + "x" + tex.height);
 			Console.WriteLine(line);
 		}
+		foreach (string drawn in GUILayout.HostDrawn()) Console.WriteLine("gui " + drawn.Replace("\n", " | "));
 	}
 
 	// The game's log: a line repeated frame after frame is printed once with its count.

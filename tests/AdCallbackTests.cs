@@ -20,8 +20,10 @@ public class AdCallbackTests
 			play.Run(Send + "onAdStartedEvent");
 			Assert.False(h.IsVungleAdAvailable);
 			Assert.Contains("[AppLovin] load rewarded interstitial", play.Run(Send + "onAppLovinEventReceived HIDDENREWARDED"));
+			Assert.Contains("[Neocortex] AdColony request (rewarded)", play.Run(Send + "OnClosed ZoneId=zone_rewarded"));
 			play.Run(Send + "AdcolonyGratification zone_rewarded true coins 5");
 			Assert.True(h.isVideoCompleted);
+			Assert.DoesNotContain("ad failed", play.Run(Send + "startTimerApplovin", Send + "onAppLovinEventReceived LOADEDBANNER", "wait 16"));
 			log = play.Run(Send + "OnApplicationPause true", Send + "OnApplicationPause false");
 			Assert.Contains("[Flurry] session ended", log);
 			Assert.Contains("[Flurry] session started", log);
@@ -61,9 +63,9 @@ public class AdCallbackTests
 			NCAdsEventHandler h = NCAdsEventHandler.instance;
 			play.Run(Send + "adPlayableEvent true", Send + "adPlayableEvent false");
 			Assert.False(h.IsVungleAdAvailable);
-			h.onAdFinishedEvent(new AdFinishedEventArgs { IsCompletedView = false });
+			play.Run(Send + "onAdFinishedEvent IsCompletedView=false");
 			Assert.False(h.isVideoCompleted);
-			h.onAdFinishedEvent(new AdFinishedEventArgs { IsCompletedView = true });
+			play.Run(Send + "onAdFinishedEvent IsCompletedView=true");
 			Assert.True(h.isVideoCompleted);
 		}
 	}

@@ -65,8 +65,9 @@ namespace UnityEngine
 	public static class GUI
 	{
 		static List<string> presses = new List<string>(), pending = new List<string>();
+		internal static readonly List<string> drawn = new List<string>();	// the labels and buttons of the last frame
 		internal static void Press(string label) { pending.Add(label); }
-		internal static void BeginFrame() { presses.AddRange(pending); pending.Clear(); }
+		internal static void BeginFrame() { presses.AddRange(pending); pending.Clear(); drawn.Clear(); }
 		internal static void EndFrame() { presses.Clear(); }
 		internal static bool Pressed(string label)
 		{
@@ -80,8 +81,9 @@ namespace UnityEngine
 	public static class GUILayout
 	{
 		public static void HostPress(string label) { GUI.Press(label); }
-		public static void Label(string text) { }
-		public static bool Button(string text) { return GUI.Pressed(text); }
+		public static IList<string> HostDrawn() { return GUI.drawn; }
+		public static void Label(string text) { GUI.drawn.Add("label \"" + text + "\""); }
+		public static bool Button(string text) { GUI.drawn.Add("button \"" + text + "\""); return GUI.Pressed(text); }
 		public static string TextField(string text) { return text; }
 		public static void Space(float pixels) { }
 		public static void BeginHorizontal() { }
