@@ -84,9 +84,9 @@ namespace NeocortexData
 		{
 			Debug.Log("[Neocortex] ad success: " + channel + " " + type);
 			// An AppLovin banner that loads ends the handler's 15-second wait for it.
+			if (channel != NeocortexFallBack.AdChannelEnum.AdChannelAppLovin || type != NeocortexFallBack.AdTypeEnum.AdTypeBanner) return;
 			GameObject handler = GameObject.Find("NCAdsEventHandler");
-			if (handler != null && channel == NeocortexFallBack.AdChannelEnum.AdChannelAppLovin && type == NeocortexFallBack.AdTypeEnum.AdTypeBanner)
-				((MonoBehaviour)handler.GetComponent("NCAdsEventHandler")).StopCoroutine("ApplovinTimer");
+			if (handler != null) ((MonoBehaviour)handler.GetComponent("NCAdsEventHandler")).StopCoroutine("ApplovinTimer");
 		}
 
 		public void HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum channel, NeocortexFallBack.AdTypeEnum type, AdPlacement position)
