@@ -21,7 +21,7 @@ public class GiftTests
 				Assert.True(GiftManager.instance.RewardNotificationPanel.GetBool("Start"));
 				play.Run("wait 3");
 				Assert.False(GiftManager.instance.RewardNotificationPanel.GetBool("Start"));
-				play.Run("click FBShare", "friends A B", "click Invite");
+				Assert.DoesNotContain("AlreadyLoggedIn", play.Run("click FBShare", "friends A B", "click Invite"));
 				Assert.Equal(376, Coins);
 				play.Run("click FBLogout", "wait 0.1");
 				Assert.NotNull(Play.Active("FBLogin"));

@@ -72,8 +72,10 @@ public class GiftManager : MonoBehaviour {
 
 	public void OnGiftClick()
 	{
-		// Arms the reward check in Update before the ad can finish.
+		// Arms the reward check in Update before the ad can finish, and drops a completion left
+		// by a video watched elsewhere.
 		isRewardedVideo  = true;
+		NCAdsEventHandler.instance.isVideoCompleted = false;
 		NeocortexData.Neocortex.onCustomEventG("OnCustomRewardScreen",NeocortexData.Neocortex.AdPlacement.Banner);
 		MainMenu.SetActive (false);
 		giftPanel.SetActive (true);
@@ -81,6 +83,7 @@ public class GiftManager : MonoBehaviour {
 
 	public void OnGiftBack()
 	{
+		isRewardedVideo  = false;
 		MainMenu.SetActive (true);
 		giftPanel.SetActive (false);
 		semusi.appICE.tagEvent("OnMainMenu");
@@ -119,7 +122,6 @@ public class GiftManager : MonoBehaviour {
 		if(FacebookManager.FBInstance != null)
 		{
 			Debug.Log("in fb ");
-			FacebookManager.FBInstance.CallFBLogin ();
 		}
 		if (Facebook.Unity.FB.IsLoggedIn) {
 			
