@@ -47,6 +47,9 @@ public class IngameTeamSheet : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        // Already run early by a show method: the rows exist, and the sheet stays as it was shown.
+        if (battingSheetItems != null)
+            return;
         // The delegates must exist before the loop reads playerFunctions[i].
         assignDelegates();
         battingSheetItems = new TeamSheetItem[11];
