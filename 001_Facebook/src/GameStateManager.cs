@@ -22,11 +22,10 @@ public class GameStateManager : MonoBehaviour
     //SetState 
     public void setCurrentState(STATES currentstate)
     {
-        // Every transition clears the ball chosen for the previous delivery. controlsUpdate then
-        // treats a null ball as "no delivery picked yet" until bowling input or the AI supplies
-        // one.
+        // Entering CONTROLS_READY clears the ball chosen for the previous delivery. controlsUpdate
+        // then treats a null ball as "no delivery picked yet" until bowling input or the AI
+        // supplies one.
         Debug.Log(currentstate);
-        generatedBall = null;
         if (currentstate == STATES.FIRST_BATTING_SHEET)
         {
             Running.r.resetPositionsForNextBall();
@@ -47,6 +46,7 @@ public class GameStateManager : MonoBehaviour
 
         if (currentstate == STATES.CONTROLS_READY)
         {
+            generatedBall = null;
             Running.r.HideUI();
 
             Innings currentInnings = OverManager.ovm.currentInnings;
