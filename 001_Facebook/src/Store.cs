@@ -24,15 +24,15 @@ public class Store : MonoBehaviour {
 
 	void Start () {
 
-		temp.r = 255f;
-		temp.g = 255f;
-		temp.b = 255f;
-		temp.a = 255f;
+		temp.r = 1f;
+		temp.g = 1f;
+		temp.b = 1f;
+		temp.a = 1f;
 
 		temp1.r = 0f;
-		temp1.g = 16f;
-		temp1.b = 45f;
-		temp1.a = 255f;
+		temp1.g = 16f / 255f;
+		temp1.b = 45f / 255f;
+		temp1.a = 1f;
 
 		PlayerPrefs.GetInt("InGameCoins");
 
@@ -74,10 +74,10 @@ public class Store : MonoBehaviour {
 				OnCoinsClick();
 			}
 		}
-		else
+		else if (Shots.transform.localScale.x > 1)
 		{
-			// This runs after the tab colouring above and overrides the Coins colour while no
-			// switch is pending.
+			// While no switch is pending, the Coins tab keeps the unselected colour only while the
+			// shots tab is selected.
 			Coins.GetComponent<Image>().color = temp1;
 		}
 
