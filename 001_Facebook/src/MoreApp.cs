@@ -48,6 +48,12 @@ public class MoreApp : MonoBehaviour {
 		Debug.Log ("-------before parse");
 		robj = JsonReader.Deserialize<RootObject>(json);
 		Debug.Log ("--------after parse");
+		// No app to promote: the promotion goes, as when the dashboard can't be reached.
+		if (robj.AppData.Count == 0) {
+			GetComponent<UISprite>().alpha = 0;
+			Destroy(InternalPart);
+			yield break;
+		}
 		StartCoroutine (showMoreApp ());
 
 	}
