@@ -283,8 +283,9 @@ using System.Linq;
             }
             else if (!string.IsNullOrEmpty(result.RawResult))
             {
-                // The success log reads result.To, and so does the reward branch below.
-                Debug.Log("Success Response:" + result.To.Count() + ":::::::" + result.RawResult);
+                // The success log counts result.To, which may be missing; the reward branch below
+                // checks it too.
+                Debug.Log("Success Response:" + (result.To != null ? result.To.Count() : 0) + ":::::::" + result.RawResult);
             }
             else
             {
