@@ -25,7 +25,7 @@ public class BowlerRunning : MonoBehaviour {
 
 	public void ResetBowlerPosition()
 	{
-		transform.position=isLeft? BowlerStartPointLeft.position:BowlerStartPointRight.position-Vector3.forward*3;
+		transform.position=(isLeft? BowlerStartPointLeft.position:BowlerStartPointRight.position)-Vector3.forward*3;
 	}
 	
 	public void UpdateBowlerRunning()

@@ -75,7 +75,7 @@ public class WicketKeeperTrigger : MonoBehaviour
                 {
                     // Right edge of the fair zone. With batsman at 1.0: stump at 1.3 gives 1.3,
                     // stump at 1.1 gives 1.2.
-                    float maximumX = rightStumpPosition.position.x > BattingUIControls.instance.batmansTrans.position.x + 0.22f ? rightStumpPosition.position.x : BattingUIControls.instance.batmansTrans.position.x + 0.2f;
+                    float maximumX = rightStumpPosition.position.x > BattingUIControls.instance.batmansTrans.position.x + 0.2f ? rightStumpPosition.position.x : BattingUIControls.instance.batmansTrans.position.x + 0.2f;
                     // Only strictly inside WideLeft..maximumX is fair. Landing exactly on either
                     // edge counts as wide.
                     if (ballInfo.ballchar.positionNextToStumps.x > WideLeft.position.x && ballInfo.ballchar.positionNextToStumps.x < maximumX)
