@@ -13,7 +13,7 @@ public class BattingTeamSheet : MonoBehaviour {
 	public void showTeamSheet()
 	{
 		// Lists the player's own team chosen on the country screen.
-		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].hoosterPlayers;
+		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].players;
 		
 		string pname = string.Empty ;
 		runs.text = string.Empty ;

@@ -52,7 +52,7 @@ public class BowlingTeamSheet : MonoBehaviour {
 			Debug.Log("Here");
 		}
 
-		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].hoosterPlayers;
+		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].players;
 		
 		string pname = string.Empty ;
 		overBowled.text = string.Empty;

@@ -13,7 +13,7 @@ public class FinalTeamSheet : MonoBehaviour {
 	public void showTeamSheet()
 	{
 		// Uses the same own-team list as the batting sheet.
-		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].hoosterPlayers;
+		Player[] players = AllTeamData.atd.allTeams[CountrySelection.cs.yourTeamIndex].players;
 		
 		string pname = string.Empty ;
 		runs.text = string.Empty ;

@@ -103,7 +103,7 @@ public class IngameTeamSheet : MonoBehaviour
             Start();
             Debug.Log("Here");
         }
-        Player[] players = team.hoosterPlayers;
+        Player[] players = team.players;
         totalOversPlayed.text = "" + team.battingInnings.oversPlayed + "." + team.battingInnings.ballno;
         totalExtras.text = "" + team.battingInnings.evaluateExtras();
         totalRunsScored.text = "" + team.battingInnings.runsScored;
@@ -164,7 +164,7 @@ public class IngameTeamSheet : MonoBehaviour
             Start();
             Debug.Log("Here");
         }
-        Player[] players = team.hoosterPlayers;
+        Player[] players = team.players;
         totalOversPlayed.text = "" + team.bowlingInnings.oversPlayed + "." + team.bowlingInnings.ballno;
         totalExtras.text = "" + team.bowlingInnings.evaluateExtras();
         totalRunsScored.text = "" + team.bowlingInnings.runsScored;
@@ -207,8 +207,8 @@ public class IngameTeamSheet : MonoBehaviour
             Start();
             Debug.Log("Here");
         }
-        Player[] userPlayers = MatchMakingData.mmd.yourTeam.hoosterPlayers;
-        Player[] opponentPlayers = MatchMakingData.mmd.opponentTeam.hoosterPlayers;
+        Player[] userPlayers = MatchMakingData.mmd.yourTeam.players;
+        Player[] opponentPlayers = MatchMakingData.mmd.opponentTeam.players;
 
         yourTeamName.text = MatchMakingData.mmd.yourTeam.name;
         opponentTeamName.text = MatchMakingData.mmd.opponentTeam.name;

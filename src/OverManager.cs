@@ -102,7 +102,7 @@ public class OverManager : MonoBehaviour
 	{
 		Player last = team.currentBowler;
 		while (team.currentBowler == last)
-			team.currentBowler = team.hoosterPlayers[Random.Range(7, 11)];
+			team.currentBowler = team.players[Random.Range(7, 11)];
 	}
 
 	void endInnings()
@@ -149,12 +149,12 @@ public class OverManager : MonoBehaviour
 		int wickets = Random.Range(0, 10);
 		inn.setScore(runs, overs, 0, wickets);
 		inn.isInningOver = true;
-		Player[] ps = inn.battingTeam.hoosterPlayers;
+		Player[] ps = inn.battingTeam.players;
 		int batted = wickets + 2;
 		for (int i = 0; i < batted; i++)
 		{
 			bool last = i == batted - 1;
-			ps[i].battingStatus = i < wickets ? "b " + inn.bowlingTeam.hoosterPlayers[7 + i % 4].name : "not out";
+			ps[i].battingStatus = i < wickets ? "b " + inn.bowlingTeam.players[7 + i % 4].name : "not out";
 			ps[i].runsScored = last ? runs - runs / batted * i : runs / batted;
 			ps[i].ballsFaced = last ? overs * 6 - overs * 6 / batted * i : overs * 6 / batted;
 		}

@@ -7,7 +7,7 @@ public class Team
 {
 	public string name;
 	public string fullName;
-	public Player[] hoosterPlayers;
+	public Player[] players;
 	public Texture2D flagYour;
 	public Texture2D flagOpp;
 	public Texture2D scoreFlag;
@@ -24,7 +24,7 @@ public class Team
 	{
 		this.name = name;
 		this.fullName = fullName;
-		hoosterPlayers = players;
+		this.players = players;
 		this.flagYour = flagYour;
 		this.flagOpp = flagOpp;
 		this.scoreFlag = scoreFlag;
@@ -35,20 +35,20 @@ public class Team
 
 	public void setFirstBatsman()
 	{
-		currentBatsman = hoosterPlayers[0];
-		currentRunner = hoosterPlayers[1];
+		currentBatsman = players[0];
+		currentRunner = players[1];
 		currentBatsman.battingStatus = "not out";
 		currentRunner.battingStatus = "not out";
 	}
 
 	public void setFirstBowler()
 	{
-		currentBowler = hoosterPlayers[10];
+		currentBowler = players[10];
 	}
 
 	public void setCurrentBowler(string name)
 	{
-		foreach (Player p in hoosterPlayers)
+		foreach (Player p in players)
 		{
 			if (p.name == name)
 				currentBowler = p;
@@ -89,7 +89,7 @@ public class Team
 	{
 		wicketsDown++;
 		Player next = null;
-		foreach (Player p in hoosterPlayers)
+		foreach (Player p in players)
 		{
 			if (p.battingStatus == string.Empty)
 			{
@@ -109,7 +109,7 @@ public class Team
 
 	public void resetAllData()
 	{
-		foreach (Player p in hoosterPlayers)
+		foreach (Player p in players)
 		{
 			p.battingStatus = string.Empty;
 			p.runsScored = 0;
@@ -119,9 +119,9 @@ public class Team
 			p.runsGiven = 0;
 			p.wicketsTaken = 0;
 		}
-		currentBatsman = hoosterPlayers[0];
-		currentRunner = hoosterPlayers[1];
-		currentBowler = hoosterPlayers[10];
+		currentBatsman = players[0];
+		currentRunner = players[1];
+		currentBowler = players[10];
 		wicketsDown = 0;
 	}
 

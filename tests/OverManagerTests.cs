@@ -49,7 +49,7 @@ public class OverManagerTests
 			Assert.Equal(new[] { 6, 1, 2 }, new[] { first.totalValidBallsBowled, first.oversBowled, first.runsGiven });
 			Player next = inn.bowlingTeam.currentBowler;
 			Assert.NotSame(first, next);
-			Assert.Contains(next, new List<Player>(inn.bowlingTeam.hoosterPlayers).GetRange(7, 4));
+			Assert.Contains(next, new List<Player>(inn.bowlingTeam.players).GetRange(7, 4));
 			Assert.NotSame(striker, inn.battingTeam.currentBatsman);
 			Assert.Contains("WI 2/0 (1.0)", play.Log);
 			Assert.Contains("Bowler: " + next.name, play.Log);

@@ -35,7 +35,7 @@ public class TeamDataTests
 		Team[] teams = TeamsFrom(Marker, Marked, "\"West Indies\"", "\"Data Indies\"");
 		Assert.Equal(16, teams.Length);
 		Assert.Equal("Data Indies", teams[0].fullName);
-		Assert.Equal("Data Smith", teams[0].hoosterPlayers[0].name);
+		Assert.Equal("Data Smith", teams[0].players[0].name);
 	}
 
 	[Theory]
@@ -48,8 +48,8 @@ public class TeamDataTests
 		Team[] teams = TeamsFrom(Marker, Marked, text, replacement);
 		Assert.True(jsonCalls.instance.wwwerror);
 		Assert.Equal(16, teams.Length);
-		Assert.Equal("D Smith", teams[0].hoosterPlayers[0].name);
-		Assert.Equal(11, teams[0].hoosterPlayers.Length);
+		Assert.Equal("D Smith", teams[0].players[0].name);
+		Assert.Equal(11, teams[0].players.Length);
 		Assert.Equal("Netherlands", teams[15].fullName);
 	}
 }

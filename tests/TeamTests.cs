@@ -29,7 +29,7 @@ public class TeamTests
 		return bc;
 	}
 
-	Player P(int i) { return bat.hoosterPlayers[i]; }
+	Player P(int i) { return bat.players[i]; }
 
 	[Fact]
 	public void OddRunsAndTheOverChangeStrikeAndAWideIsNoBallFaced()
@@ -62,7 +62,7 @@ public class TeamTests
 		Assert.Equal(new[] { 5, 0, 3, 0 }, new[] { b.totalValidBallsBowled, b.oversBowled, b.runsGiven, b.wicketsTaken });
 		bowl.updateBowler(Out(0, OUT_TYPE.BOLD));
 		bowl.updateBowler(Out(1, OUT_TYPE.RUNOUT));
-		Assert.Same(bowl.hoosterPlayers[10], b);
+		Assert.Same(bowl.players[10], b);
 		Assert.Equal(new[] { 7, 1, 4, 1 }, new[] { b.totalValidBallsBowled, b.oversBowled, b.runsGiven, b.wicketsTaken });
 	}
 
