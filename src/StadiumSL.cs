@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Left arrow on the stadium picker. The static i is the shared 1-based stadium index used by both
+/// Left arrow on the stadium picker. The static stadiumIndex is the shared 1-based index used by both
 /// arrows.
 /// </summary>
 public class StadiumSL : MonoBehaviour {
@@ -11,7 +11,7 @@ public class StadiumSL : MonoBehaviour {
 	public GameObject stadium4;
 	public GameObject stadium3;
 	
-	public static int i;
+	public static int stadiumIndex;
 	
 	// Use this for initialization
 	void Start () {
@@ -20,7 +20,7 @@ public class StadiumSL : MonoBehaviour {
 		stadium3.SetActive (false);
 		stadium4.SetActive (false);
 		// Reset to 1 on start so both arrows begin on the first stadium.
-		i = 1;
+		stadiumIndex = 1;
 	}
 	
 	// Update is called once per frame
@@ -29,13 +29,13 @@ public class StadiumSL : MonoBehaviour {
 	void OnClick()
 	{
 		// Stops at 1: pressing left on stadium 1 keeps it there.
-		if (i>1)
+		if (stadiumIndex>1)
 		{
-			i--;
+			stadiumIndex--;
 		}
 		
 		// Exactly one stadium object is active for each value 1 to 4.
-		if (i==1)
+		if (stadiumIndex==1)
 		{
 			Debug.Log("left stadium1");
 			stadium1.SetActive (true);
@@ -43,7 +43,7 @@ public class StadiumSL : MonoBehaviour {
 			stadium3.SetActive (false);
 			stadium4.SetActive (false);
 		}
-		if (i==2)
+		if (stadiumIndex==2)
 		{
 			Debug.Log("left stadium2");
 			stadium1.SetActive (false);
@@ -51,7 +51,7 @@ public class StadiumSL : MonoBehaviour {
 			stadium3.SetActive (false);
 			stadium4.SetActive (false);
 		}
-		if (i==3)
+		if (stadiumIndex==3)
 		{
 			Debug.Log("left stadium3");
 			stadium1.SetActive (false);
@@ -59,7 +59,7 @@ public class StadiumSL : MonoBehaviour {
 			stadium3.SetActive (true);
 			stadium4.SetActive (false);
 		}
-		if (i==4)
+		if (stadiumIndex==4)
 		{
 			Debug.Log("left stadium4");
 			stadium1.SetActive (false);

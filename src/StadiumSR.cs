@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Right arrow on the stadium picker; it steps StadiumSL.i, the index the left arrow also uses.
+/// Right arrow on the stadium picker; it steps StadiumSL.stadiumIndex, the index the left arrow also
+/// uses.
 /// </summary>
 public class StadiumSR : MonoBehaviour {
 	
@@ -30,13 +31,13 @@ public class StadiumSR : MonoBehaviour {
 	{
 		{	
 		// Stops at 4: pressing right on the last stadium keeps it there.
-		if (StadiumSL.i < 4)
+		if (StadiumSL.stadiumIndex < 4)
 		{
-			StadiumSL.i++;
+			StadiumSL.stadiumIndex++;
 		}
 		
-		// Only one of these blocks runs for i in 1 to 4, activating just that stadium.
-		if (StadiumSL.i == 1)
+		// Only one of these blocks runs for stadiumIndex 1 to 4, activating just that stadium.
+		if (StadiumSL.stadiumIndex == 1)
 		{
 			Debug.Log("left stadium1");
 			stadium1.SetActive (true);
@@ -44,7 +45,7 @@ public class StadiumSR : MonoBehaviour {
 			stadium3.SetActive (false);
 			stadium4.SetActive (false);
 		}
-		if (StadiumSL.i == 2)
+		if (StadiumSL.stadiumIndex == 2)
 		{
 			Debug.Log("left stadium2");
 			stadium1.SetActive (false);
@@ -53,7 +54,7 @@ public class StadiumSR : MonoBehaviour {
 			stadium4.SetActive (false);
 			
 		}
-		if (StadiumSL.i == 3)
+		if (StadiumSL.stadiumIndex == 3)
 		{
 			Debug.Log("left stadium3");
 			stadium1.SetActive (false);
@@ -62,7 +63,7 @@ public class StadiumSR : MonoBehaviour {
 			stadium4.SetActive (false);
 			
 		}
-		if (StadiumSL.i == 4)
+		if (StadiumSL.stadiumIndex == 4)
 		{
 			Debug.Log("left stadium4");
 			stadium1.SetActive (false);
