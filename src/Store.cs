@@ -14,8 +14,8 @@ public class Store : MonoBehaviour {
 	public GameObject CoinPanel;
 	public GameObject Shots;
 	public GameObject Coins;
-	private Color temp;
-	private Color temp1;
+	private Color selectedColor;
+	private Color unselectedColor;
 
 	public GameObject notificationPanel;
 	public Text NotificationText;
@@ -24,22 +24,22 @@ public class Store : MonoBehaviour {
 
 	void Start () {
 
-		temp.r = 1f;
-		temp.g = 1f;
-		temp.b = 1f;
-		temp.a = 1f;
+		selectedColor.r = 1f;
+		selectedColor.g = 1f;
+		selectedColor.b = 1f;
+		selectedColor.a = 1f;
 
-		temp1.r = 0f;
-		temp1.g = 16f / 255f;
-		temp1.b = 45f / 255f;
-		temp1.a = 1f;
+		unselectedColor.r = 0f;
+		unselectedColor.g = 16f / 255f;
+		unselectedColor.b = 45f / 255f;
+		unselectedColor.a = 1f;
 
 		PlayerPrefs.GetInt("InGameCoins");
 
 		CoinPanel.SetActive(false);
 		ShotPanel.SetActive(true);
 		Shots.transform.localScale = new Vector2 (1.35f, 1.35f);
-		Shots.GetComponent<Image>().color = temp;
+		Shots.GetComponent<Image>().color = selectedColor;
 		Coins.transform.localScale = new Vector2 (1.0f, 1.0f);
 
 		notificationPanel.SetActive (false); 
@@ -56,14 +56,14 @@ public class Store : MonoBehaviour {
 		// The tab colours follow the Shots scale: above 1 means the shots tab is selected.
 		if (Shots.transform.localScale.x > 1) 
 		{
-			Shots.GetComponent<Image>().color = temp;
-			Coins.GetComponent<Image>().color = temp1;
+			Shots.GetComponent<Image>().color = selectedColor;
+			Coins.GetComponent<Image>().color = unselectedColor;
 		}
 		
 		else 
 		{
-			Shots.GetComponent<Image>().color = temp1;
-			Coins.GetComponent<Image>().color = temp;
+			Shots.GetComponent<Image>().color = unselectedColor;
+			Coins.GetComponent<Image>().color = selectedColor;
 		}
 
 		if(CoinTrig== false)
@@ -78,7 +78,7 @@ public class Store : MonoBehaviour {
 		{
 			// While no switch is pending, the Coins tab keeps the unselected colour only while the
 			// shots tab is selected.
-			Coins.GetComponent<Image>().color = temp1;
+			Coins.GetComponent<Image>().color = unselectedColor;
 		}
 
 		// Refreshed every frame, so purchases show at once.
