@@ -23,7 +23,6 @@ using System.Linq;
         public string FriendSelectorMax = "10";
 
         public static bool ispopup;
-        private string temp;
 
 
 
@@ -116,13 +115,12 @@ using System.Linq;
         }
 
         // post on wall
-        public void postOnWall(string str1, string str2)
+        public void postOnWall(string title, string description)
         {
-            // str1 becomes the share title and str2 the description. The reward is decided later
-            // in shareCallBack.
+            // The reward is decided later in shareCallBack.
             FB.ShareLink(
                 new Uri("https://play.google.com/store/apps/details?id=com.nordaro.cricketplay"),
-                str1, str2,
+                title, description,
                 new Uri("https://s3.amazonaws.com/nordaro-images/cricketplay3d_fb_share.jpg"),
                 shareCallBack);
         }
@@ -130,7 +128,6 @@ using System.Linq;
         // send invitations to friends
         public void invite(String str)
         {
-            temp = str;
             // Only exceptions thrown while opening the request dialog are caught here. Results
             // that arrive later go to inviteCallBack.
             try
@@ -310,8 +307,8 @@ using System.Linq;
 
                     int GiftCount;
 
-                    JSONNode rsponceJssonObj = JSON.Parse(result.RawResult);
-                    if (rsponceJssonObj["to"].ToString() == string.Empty)
+                    JSONNode responseJson = JSON.Parse(result.RawResult);
+                    if (responseJson["to"].ToString() == string.Empty)
                     {
                         GiftCount = 0;
                     }
@@ -387,12 +384,12 @@ using System.Linq;
                         return;
                     }
 
-                    object post_id;
-                    if (data.TryGetValue("posted", out post_id))
+                    object posted;
+                    if (data.TryGetValue("posted", out posted))
                     {
                         // A case-insensitive match on "true" accepts both a boolean True and the
                         // string "true", and grants 50 coins.
-                        if (post_id.ToString().ToLower().Contains("true"))
+                        if (posted.ToString().ToLower().Contains("true"))
                         {
                             Debug.Log("FB Shared!!!!!");
                             PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") + 50);
