@@ -11,7 +11,6 @@ public class GameStateManager : MonoBehaviour
 
     public static GameStateManager gsm;
     private STATES _currentState;
-    private int temp;
     public STATES CurrentState
     {
         get
