@@ -148,13 +148,13 @@ public class AllTeamData : MonoBehaviour
             // switches to the built-in list.
             try
             {
-                foreach (jsonCalls.PlayerResult No in jsonCalls.instance.pObj.results)
+                foreach (jsonCalls.PlayerResult player in jsonCalls.instance.pObj.results)
                 {
                     // Add throws on a repeated key name, so a duplicate player in the download
                     // sends the whole load to the built-in list; PlayerNames is not cleared first,
                     // so a second call on this object also throws here.
-                    PlayerNames.Add(No.keyname, No.shortname);
-                    Debug.Log("Player Full Name Is : " + No.fullname + "  Player Short Name Is : " + No.shortname);
+                    PlayerNames.Add(player.keyname, player.shortname);
+                    Debug.Log("Player Full Name Is : " + player.fullname + "  Player Short Name Is : " + player.shortname);
                 }
 
                 // The team count comes from the download, not from noOfTeams; team i uses texture
@@ -163,22 +163,22 @@ public class AllTeamData : MonoBehaviour
 
                 for (int i = 0; i < allTeams.Length; i++)
                 {
-                    jsonCalls.TeamResult No = jsonCalls.instance.tObj.results[i];
+                    jsonCalls.TeamResult team = jsonCalls.instance.tObj.results[i];
 
-                    Debug.Log("name" + No.name);
+                    Debug.Log("name" + team.name);
 
                     // Reads the eleventh player, so a team with fewer than eleven players throws
                     // here before any team is built.
-                    Debug.Log("<>>>" + No.players[10]);
+                    Debug.Log("<>>>" + team.players[10]);
 
                     Debug.Log("PPPPP" + allTeams.Length);
 
                     // Each of the eleven player keys is mapped to its short name; a key missing
                     // from PlayerNames throws KeyNotFoundException.
-                    allTeams[i] = new Team(No.shortname, No.name, new Player[] { 
-                    new Player(PlayerNames[No.players[0]]),new Player(PlayerNames[No.players[1]]) , new Player(PlayerNames[No.players[2]]), new Player(PlayerNames[No.players[3]]),
-                    new Player(PlayerNames[No.players[4]]),new Player(PlayerNames[No.players[5]]), new Player(PlayerNames[No.players[6]]), new Player(PlayerNames[No.players[7]]),
-                    new Player(PlayerNames[No.players[8]]) ,new Player(PlayerNames[No.players[9]]), new Player(PlayerNames[No.players[10]])
+                    allTeams[i] = new Team(team.shortname, team.name, new Player[] { 
+                    new Player(PlayerNames[team.players[0]]),new Player(PlayerNames[team.players[1]]) , new Player(PlayerNames[team.players[2]]), new Player(PlayerNames[team.players[3]]),
+                    new Player(PlayerNames[team.players[4]]),new Player(PlayerNames[team.players[5]]), new Player(PlayerNames[team.players[6]]), new Player(PlayerNames[team.players[7]]),
+                    new Player(PlayerNames[team.players[8]]) ,new Player(PlayerNames[team.players[9]]), new Player(PlayerNames[team.players[10]])
 			        },teamFlags[i], teamFlags1[i], scoreTeamFlags[i], batsman[i], bowler[i]);
 
 
