@@ -110,9 +110,9 @@ public class GiftManager : MonoBehaviour {
 	/// <summary>
 	/// Shows the amount; wait() hides the panel again after 3 seconds.
 	/// </summary>
-	public void NotificationPanel(int i)
+	public void NotificationPanel(int coins)
 	{
-		notificationText.text = "YOU HAVE EARNED " + i + " COINS";
+		notificationText.text = "YOU HAVE EARNED " + coins + " COINS";
 		RewardNotificationPanel.SetBool("Start",true);
 		StartCoroutine(wait());
 	}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class MouseClickEvent : MonoBehaviour {
 	string URL;
-	public void setURL(string str){
-		URL = str;
+	public void setURL(string url){
+		URL = url;
 	}
 
 	void OnClick(){
