@@ -127,7 +127,7 @@ public class CountrySelection : MonoBehaviour {
 		OverSelectionPanel.osp.allowedOvers = MatchMakingData.mmd.mode.allowedOvers;
 		OverSelectionPanel.osp.activeIndex = 0;
 		OverSelectionPanel.osp.Start();
-		ReturnButtonHandeller.rbh.CurrentScreen = 9;
+		ReturnButtonHandeller.rbh.CurrentScreen = ScreenStates.NOPROCESSING;
 		Neocortex.onCustomEventG ("OnCustomStadiumScreen",Neocortex.AdPlacement.Banner);
 		countrySelectionScreen.SetActive(false);
 	}
