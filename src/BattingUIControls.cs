@@ -422,16 +422,16 @@ public class BattingUIControls : MonoBehaviour {
 		Vector2 touchEndPos = touch.position;
 		
 		//Compute the distance between where the touch started, and ended, in pixels
-		float x = Vector2.Distance(touchEndPos, touchStartPos);
+		float swipeDistance = Vector2.Distance(touchEndPos, touchStartPos);
 		
 		//if the swipe is not longer than the minimal distance, do nothing
-		if (x <= minSwipeDistancePixels)
+		if (swipeDistance <= minSwipeDistancePixels)
 			return;
 		
 		
 		float verticalMove = touchEndPos.y - touchStartPos.y;
 		float horizontalMove = touchEndPos.x - touchStartPos.x;
-		float angle = 57.2957795f * Mathf.Atan2(horizontalMove , verticalMove);
+		float angle = Mathf.Rad2Deg * Mathf.Atan2(horizontalMove , verticalMove);
 		angle = (360 + angle) % 360;
 		Debug.Log(""+angle);
 			if(angle >= 22.5 && angle < 67.5)
