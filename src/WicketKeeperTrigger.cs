@@ -43,7 +43,6 @@ public class WicketKeeperTrigger : MonoBehaviour
 			// Keeper moves halfway between this trigger and the ball on x. For example, trigger at
 			// 0 and ball at 1 puts the keeper at 0.5.
 			pos.x = (ballInfo.transform.position.x - transform.position.x)/2 + transform.position.x;
-			pos.x = (ballInfo.transform.position.x - transform.position.x)/2 + transform.position.x;
 			wicketKeeper.transform.position = pos;
 			break;
 		case STATES.BATSMAN_REACTION_COMPLETE:
