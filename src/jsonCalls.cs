@@ -106,10 +106,8 @@ public class jsonCalls : MonoBehaviour
 	/// </summary>
 	public void searchTeamPlayer ()
 	{
-		int i = -1;
 		foreach (var team in tObj.results)
 		{			
-			i++;
 			Debug.Log ("team Name is:" + team.name);
 			foreach (string playerkey in team.players)
 			{
