@@ -1,9 +1,6 @@
-using System;
-using System.Security.Cryptography.X509Certificates;
 using Analytics;
 using NeocortexData;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Main-menu mode picker. Holds the only static reference used by the back-key handler to toggle

@@ -1,8 +1,6 @@
-using System;
 using NeocortexData;
 using semusi;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Central menu controller: button scripts raise static flags and this Update turns each flag into

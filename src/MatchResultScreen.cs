@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using NeocortexData;
 using semusi;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Match-over overlay. Exposed through a static reference for the back-key handler.

@@ -1,6 +1,5 @@
 using semusi;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Back button for settings. Only raises a flag that ManageScenesinMenu handles.

@@ -1,6 +1,5 @@
 using semusi;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public class OnClickBack_Store : MonoBehaviour {
 	

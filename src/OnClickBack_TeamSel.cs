@@ -1,7 +1,5 @@
 using semusi;
 using UnityEngine;
-using UnityEngineInternal;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Back button for team selection; ManageScenesinMenu polls its flag.

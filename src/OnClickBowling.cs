@@ -1,5 +1,4 @@
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Records that the user bowls first. The flag resets whenever this object starts.

@@ -1,6 +1,5 @@
 using semusi;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Settings button; ManageScenesinMenu polls and clears the flag.

@@ -1,7 +1,6 @@
 using NeocortexData;
 using semusi;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public class Onclickstore : MonoBehaviour {
 	

@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Over-count stepper; activeIndex always stays within the current mode's allowedOvers.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Pool of AudioSources used round-robin so overlapping effects do not cut each other off.

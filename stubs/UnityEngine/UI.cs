@@ -32,8 +32,3 @@ namespace UnityEngine.UI
 		internal override void AfterClone() { var e = new ButtonClickedEvent(); e.CopyFrom(onClick); onClick = e; }
 	}
 }
-
-namespace UnityEngineInternal
-{
-	public static class APIUpdaterRuntimeServices { }
-}
