@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8-15: quick matches played from the main menu through the example's commands, an over at most.
+// Quick matches played from the main menu through the example's commands, an over at most.
 public class MatchTests
 {
 	static STATES State { get { return GameStateManager.gsm.CurrentState; } }
