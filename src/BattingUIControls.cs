@@ -248,7 +248,7 @@ public class BattingUIControls : MonoBehaviour {
 	}
 	
 	BattingShotChar battingShot;// shotSelected
-	public UnityEngine.GameObject ArrowPointer;
+	public GameObject ArrowPointer;
 	public float maxSpeed;
 	public GameObject ballIndicater;
 	public float speedofchangingolor;
@@ -718,10 +718,9 @@ public class BattingUIControls : MonoBehaviour {
 				   Prefences.p.addPowerHits(-1);
 
 					ScorePanel.sp.ShowStatus(Prefences.p.getPowerHit()+" power Hits Remaining");
-					string chartBoostEvent="PowerUpUsed";
 					Dictionary<string, string> dic = new Dictionary<string, string>();
 					dic.Add ("product_id", "POWER HIT");
-					semusi.appICE.tagEvent(chartBoostEvent,dic);
+					semusi.appICE.tagEvent("PowerUpUsed",dic);
 					Debug.Log ("AppIce Poer Up Used POWER HIT");
 				}
 				else
@@ -740,10 +739,9 @@ public class BattingUIControls : MonoBehaviour {
 			{
 				Prefences.p.addHelicopterShots(-1);
 				ScorePanel.sp.ShowStatus(Prefences.p.getHelicopterShot()+" helicopter shot Remaining");
-				string chartBoostEvent="PowerUpUsed";
 				Dictionary<string, string> dic = new Dictionary<string, string>();
 				dic.Add ("product_id", SHORT_NAMES.HELICOPTER);
-				semusi.appICE.tagEvent(chartBoostEvent,dic);
+				semusi.appICE.tagEvent("PowerUpUsed",dic);
 				Debug.Log ("AppIce PowerUpUsed "+SHORT_NAMES.HELICOPTER);
 			}
 			else
@@ -781,10 +779,9 @@ public class BattingUIControls : MonoBehaviour {
 			{
 				Prefences.p.addScoopShots(-1);
 				ScorePanel.sp.ShowStatus(Prefences.p.getScoopShot()+" scoop shot Remaining");
-				string chartBoostEvent="PowerUpUsed";
 				Dictionary<string, string> dic = new Dictionary<string, string>();
 				dic.Add ("product_id", SHORT_NAMES.SCOOP);
-				semusi.appICE.tagEvent(chartBoostEvent,dic);
+				semusi.appICE.tagEvent("PowerUpUsed",dic);
 				Debug.Log ("AppIce PowerUpUsed"+SHORT_NAMES.SCOOP);
 			}
 			else
@@ -820,10 +817,9 @@ public class BattingUIControls : MonoBehaviour {
 			{
 				Prefences.p.addUpperCuts(-1);
 					ScorePanel.sp.ShowStatus(Prefences.p.getUpperCut()+" upper cut  Remaining");
-				string chartBoostEvent="PowerUpUsed";
 				Dictionary<string, string> dic = new Dictionary<string, string>();
 				dic.Add ("product_id", SHORT_NAMES.UPPER_CUT);
-				semusi.appICE.tagEvent(chartBoostEvent,dic);
+				semusi.appICE.tagEvent("PowerUpUsed",dic);
 				Debug.Log ("AppIce PowerUpUsed"+SHORT_NAMES.UPPER_CUT);
 			}
 			else

@@ -90,11 +90,10 @@ public class MatchResultScreen : MonoBehaviour {
 		status.UpdateNGUIText();
 		
 		// AppIce Event ---> OnPlayEnded
-		var evtName 	= "OnPlayEnded";
 		var evtParams	= new Dictionary<string, string>();
 		// result is always one of WON, LOST or TIED.
 		evtParams.Add("result", resultStatus);
-		appICE.tagEvent (evtName, evtParams);		
+		appICE.tagEvent ("OnPlayEnded", evtParams);		
 		Debug.Log("AppIce OnPlayEnded:::result is :::"+resultStatus);
 	}
 	

@@ -36,7 +36,6 @@ public class OnClickGTCS : MonoBehaviour
 		Debug.Log("::::::::::" + MatchMakingData.mmd.mode.isBattingOnly);
 		
 		// AppIce Event OnPlayStart
-		var evtName 	= "OnPlayStart";
 		var evtParams 	= new Dictionary<string, string>();
 		
 		// Dictionary.Add throws on duplicate keys, so each key appears once.
@@ -46,7 +45,7 @@ public class OnClickGTCS : MonoBehaviour
 		evtParams.Add("batting_mode", 	MatchMakingData.mmd.mode.isBattingOnly ? "Batting Only" : "Complete Match");
 		evtParams.Add("difficulty_mode",MatchMakingData.mmd.difficultyMode.modeName);
 		
-		appICE.tagEvent(evtName, evtParams);
+		appICE.tagEvent("OnPlayStart", evtParams);
 		Debug.Log("AppIce OnPlayStart:::::::game_mode :::::"+MatchMakingData.mmd.mode.name+":::::::overs_no:::::" + MatchMakingData.mmd.noOfOvers.ToString()+"::::::::batting_mode::::" + MatchMakingData.mmd.mode.isBattingOnly+":::::::difficulty_mode ::::::::"+ MatchMakingData.mmd.difficultyMode.modeName);
 			
 	}
